@@ -1,0 +1,62 @@
+using UnityEngine;
+using System.Collections;
+
+public class CriaInimigo3 : MonoBehaviour {
+
+
+
+	public int Tipo;
+
+
+
+
+	public GameObject Inimigo5;
+	public GameObject Inimigo6;
+
+	public bool Atirou;
+
+	public Rigidbody2D RB2d;
+	public float VariacaoMovimento;
+
+	// Use this for initialization
+	void Start () {
+		Atirou = false;
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+		// Vertical sway of up to 10 units per second. At 0.03 per frame, a full swing takes about
+		// 70 frames.
+		RB2d.velocity = new Vector2 (0,10 * Mathf.Sin (VariacaoMovimento * 3));
+		VariacaoMovimento += 0.03f;
+
+		if (!Atirou) {
+			StartCoroutine (Atirar ());
+
+		}
+	}
+
+
+	IEnumerator Atirar(){
+		// The upper bound is exclusive, so Tipo is 1 or 2, which selects Inimigo5 or Inimigo6.
+		Tipo = Random.Range (1, 3);
+
+		switch (Tipo) {
+		case(1):
+			Instantiate (Inimigo5, transform.position, transform.rotation); 
+			Atirou = true;
+			break;
+		case(2):
+			Instantiate (Inimigo6, transform.position, transform.rotation); 
+			Atirou = true;
+			break;
+		}
+
+
+		// One enemy spawns every 8.7 seconds.
+		yield return new WaitForSeconds (8.7f);
+		Atirou = false;
+
+	}
+}
