@@ -32,8 +32,8 @@ public class MovimentoTiro : MonoBehaviour {
 		if(col.gameObject.layer == LayerMask.NameToLayer("Inimigo")){
 			InimigoComportamento alvo = col.gameObject.GetComponent<InimigoComportamento>();
 			switch (ControleNave.Regra){
-				// In Maxi the score rises by the enemy's Tipo. Tipo 0 leaves it unchanged, and any
-				// value outside 0 to 9 adds nothing.
+				// In Maxi the score rises by the enemy's Tipo and in Mini it falls, since Mini keeps the
+				// lowest score. Tipo 0 leaves it unchanged, and any value outside 0 to 9 changes nothing.
 				case "Maxi":
 					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 0){ControleNave.Pontos = ControleNave.Pontos;}
 					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 1){ControleNave.Pontos = ControleNave.Pontos+1;}
@@ -48,15 +48,15 @@ public class MovimentoTiro : MonoBehaviour {
 					break;
 				case "Mini":
 					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 0){ControleNave.Pontos = ControleNave.Pontos;}
-					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 1){ControleNave.Pontos = ControleNave.Pontos+1;}
-					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 2){ControleNave.Pontos = ControleNave.Pontos+2;}
-					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 3){ControleNave.Pontos = ControleNave.Pontos+3;}
-					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 4){ControleNave.Pontos = ControleNave.Pontos+4;}
-					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 5){ControleNave.Pontos = ControleNave.Pontos+5;}
-					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 6){ControleNave.Pontos = ControleNave.Pontos+6;}
-					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 7){ControleNave.Pontos = ControleNave.Pontos+7;}
-					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 8){ControleNave.Pontos = ControleNave.Pontos+8;}
-					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 9){ControleNave.Pontos = ControleNave.Pontos+9;}
+					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 1){ControleNave.Pontos = ControleNave.Pontos-1;}
+					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 2){ControleNave.Pontos = ControleNave.Pontos-2;}
+					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 3){ControleNave.Pontos = ControleNave.Pontos-3;}
+					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 4){ControleNave.Pontos = ControleNave.Pontos-4;}
+					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 5){ControleNave.Pontos = ControleNave.Pontos-5;}
+					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 6){ControleNave.Pontos = ControleNave.Pontos-6;}
+					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 7){ControleNave.Pontos = ControleNave.Pontos-7;}
+					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 8){ControleNave.Pontos = ControleNave.Pontos-8;}
+					if(col.gameObject.GetComponent<InimigoComportamento>().Tipo == 9){ControleNave.Pontos = ControleNave.Pontos-9;}
 					break;
 				case "ImparPar":
 					// When NumeroPedido is 1, odd Tipos add and even Tipos subtract. For example,
