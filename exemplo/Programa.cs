@@ -89,8 +89,8 @@ public static class Programa {
 				linha += " campo \"" + campo.text + "\"";
 			}
 			Graphic grafico = o.GetComponent<Graphic> ();
-			if (grafico != null && Math.Clamp (grafico.color.a, 0, 1) * Math.Clamp (grafico.crossFadeAlpha, 0, 1) < 1) {
-				float alfa = Math.Clamp (grafico.color.a, 0, 1) * Math.Clamp (grafico.crossFadeAlpha, 0, 1);
+			float alfa = grafico == null ? 1 : Math.Clamp (grafico.color.a, 0, 1) * Math.Clamp (grafico.crossFadeAlpha, 0, 1);
+			if (alfa < 1) {
 				linha += " alfa " + alfa.ToString (CultureInfo.InvariantCulture);
 			}
 			SpriteRenderer sprite = o.GetComponent<SpriteRenderer> ();
