@@ -94,9 +94,6 @@ namespace UnityEngine {
 			if (proxima != null) {
 				Scene = proxima;
 				proxima = null;
-				foreach (GameObject o in objetos) {
-					Para (o);
-				}
 				objetos.Clear ();
 				rotinas.Clear ();
 				chamadas.Clear ();
