@@ -27,6 +27,7 @@ namespace UnityEngine {
 		static readonly List<Rotina> rotinas = new List<Rotina> ();
 		static readonly List<Chamada> chamadas = new List<Chamada> ();
 		static readonly Dictionary<string, Action> cenas = new Dictionary<string, Action> ();
+		static readonly Dictionary<(Type, string), MethodInfo> metodos = new Dictionary<(Type, string), MethodInfo> ();
 		static HashSet<(GameObject, GameObject)> tocando = new HashSet<(GameObject, GameObject)> ();
 		static string proxima;
 		static double agora;
@@ -147,7 +148,9 @@ namespace UnityEngine {
 		}
 
 		static void Chama (MonoBehaviour b, string nome, params object[] argumentos) {
-			MethodInfo m = b.GetType ().GetMethod (nome, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (!metodos.TryGetValue ((b.GetType (), nome), out MethodInfo m)) {
+				m = metodos[(b.GetType (), nome)] = b.GetType ().GetMethod (nome, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			}
 			if (m != null) {
 				m.Invoke (b, BindingFlags.DoNotWrapExceptions, null, argumentos, null);
 			}
