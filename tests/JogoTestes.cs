@@ -52,6 +52,7 @@ public class JogoTestes {
 		Assert.Equal (640, Screen.width);
 		Roteiro ("espera 8.5");
 		Assert.Equal (0, Acha ("Prirezo").GetComponent<Image> ().color.a);
+		Assert.Equal (0, Acha ("Aviso").GetComponent<Text> ().crossFadeAlpha);
 		Assert.False (Acha ("Fundo").active);
 		Assert.True (Acha ("EsperaTitulo").active);
 		Roteiro ("espera 0.6");
