@@ -147,15 +147,18 @@ public class ControleNave : MonoBehaviour {
 
 		// The game ends when the timer runs out or the last of three lives is lost, and the
 		// scoreboard scene loads 6 seconds later.
-		if (Tempo <= 0 || Vidas == 0) {
+		if (Tempo <= 0 || Vidas <= 0) {
 			Tempo = Tempo;
+			// The block runs until the ship is hidden, so the sequence and the load start only once.
+			if (!GameOver) {
+				StartCoroutine(SequenciaGameover());
+				Invoke("EsperaPlacar", 6f);
+			}
 			GameOver = true;
 
 			MusicaFase.Stop();
-			StartCoroutine(SequenciaGameover());
 
 			GameOverTexto.text = "FIM DE JOGO";
-			Invoke("EsperaPlacar", 6f);
 		}else{
 			// Multiplying by Time.deltaTime takes one from Tempo per real second, whatever the
 			// frame rate.

@@ -261,16 +261,20 @@ public class JogoTestes {
 		Assert.True (Acha ("FundoRepetitivo").transform.position.y > -1);
 	}
 
+	// No enemy: the time runs out; one or two at once on the last life.
 	[Theory]
-	[InlineData (true)]
-	[InlineData (false)]
-	public void FimDeJogoPorTempoOuVidasLevaAoPlacar (bool porTempo) {
+	[InlineData (0)]
+	[InlineData (1)]
+	[InlineData (2)]
+	public void FimDeJogoPorTempoOuVidasLevaAoPlacar (int inimigos) {
 		Carrega ("SalaTeste", "Maxi");
 		ControleNave nave = Nave ();
-		if (porTempo) {
+		if (inimigos == 0) {
 			nave.Tempo = 0.01f;
 		} else {
 			nave.Vidas = 1;
+		}
+		for (int i = 0; i < inimigos; i++) {
 			Inimigo (9, 0, -5);
 		}
 		Roteiro ("espera 0.05");
