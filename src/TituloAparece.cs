@@ -6,12 +6,11 @@ public class TituloAparece : MonoBehaviour {
 	public GameObject Caixa1, Caixa2, Caixa3, Selecionador;
 	// Use this for initialization
 	void Start () {
-		
+		RB2d.velocity = new Vector3 (-8, 0, 0);
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		RB2d.velocity = new Vector3 (-8, 0, 0);
 		// Space only works once the prompt has been revealed by the collision below, so an early
 		// press cannot skip the slide-in.
 		if(Input.GetKeyDown(KeyCode.Space) && AperteEspaco.active==true){
