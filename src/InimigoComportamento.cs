@@ -60,11 +60,11 @@ public class InimigoComportamento : MonoBehaviour {
 			transform.Translate (-0.1f, 0, 0);
 			break;
 		case(7):
-			RB2d.velocity = new Vector2 (10 * Mathf.Sin (VariacaoMovimento * 3), -1.8000001f);
+			RB2d.velocity = new Vector2 (10 * Mathf.Sin (VariacaoMovimento * 3), -1.8f);
 			VariacaoMovimento += 0.03f;
 			break;
 		case(8):
-			RB2d.velocity = new Vector2 (10 * Mathf.Sin (VariacaoMovimento * 3), -1.8000001f);
+			RB2d.velocity = new Vector2 (10 * Mathf.Sin (VariacaoMovimento * 3), -1.8f);
 			VariacaoMovimento += 0.03f;
 			break;
 		case(9):
