@@ -27,8 +27,8 @@ public class CapsulaPoder : MonoBehaviour {
 		if (col.gameObject.name == "NaveJogador") {
 
 
-			ControleNave PerDePoder = col.gameObject.GetComponent<ControleNave> ();
-			PerDePoder.Apoderado = true;
+			ControleNave Nave = col.gameObject.GetComponent<ControleNave> ();
+			Nave.Apoderado = true;
 			Destroy (gameObject);
 		}
 		if (col.gameObject.name == "ApagaInimigo") {
