@@ -108,7 +108,7 @@ namespace UnityEngine {
 			foreach (GameObject o in vivos) {
 				Rigidbody2D rb = o.GetComponent<Rigidbody2D> ();
 				if (rb != null && rb.constraints != RigidbodyConstraints2D.FreezeAll) {
-					o.transform.position += (Vector3)(rb.velocity * Time.deltaTime);
+					o.transform.position += rb.velocity * Time.deltaTime;
 				}
 			}
 			HashSet<(GameObject, GameObject)> agoraTocando = new HashSet<(GameObject, GameObject)> ();
